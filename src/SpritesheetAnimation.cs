@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A sprite sheet animation; GamePlayScript only names the type.
+/// </summary>
+public class SpritesheetAnimation : MonoBehaviour {
+}
