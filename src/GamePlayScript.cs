@@ -473,9 +473,9 @@ public class GamePlayScript : MonoBehaviour {
 	}
 	
 	void Update() {
-		// Escape opens the pause menu only while the game-over dialog is open and the round is not
+		// Escape opens the pause menu only while the game-over dialog is closed and the round is not
 		// over.
-		if(gameOverDialog.isShown && !isGameOver) {
+		if(!gameOverDialog.isShown && !isGameOver) {
 			if(Input.GetKeyDown(KeyCode.Escape)) {
 				MainMenu_Button_Pause_OnClick();
 			}

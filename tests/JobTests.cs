@@ -221,4 +221,14 @@ public class JobTests {
 		Assert.True(Scenes.Find("MC").activeSelf);
 		Assert.Equal(1, Time.timeScale);
 	}
+
+	[Fact]
+	public void EscapeOpensThePauseMenuDuringARound() {
+		Fresh(3, "help=1");
+		Scenes.Do("wait 2.5");
+		Scenes.Do("escape");
+		Assert.True(Scenes.Find("pausedalog").activeSelf);
+		Scenes.Do("wait 5");
+		Assert.Equal("2/500", Counter());
+	}
 }
