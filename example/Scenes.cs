@@ -137,8 +137,9 @@ public static class Scenes {
 	}
 
 	static void Camera(string name, string tag) {
-		Make(name).AddComponent(typeof(Camera));
-		Find(name).tag = tag;
+		GameObject camera = Make(name);
+		camera.tag = tag;
+		camera.AddComponent(typeof(Camera));
 	}
 
 	static void ModeSelection() {
