@@ -25,10 +25,9 @@ public class GameTimer : MonoBehaviour {
 	public GUISkin TimerShow;
 	public bool isComplete=true;
 	/// <summary>
-	/// Loads resources inside a MonoBehaviour constructor; Unity may run this more than once,
-	/// including in the editor.
+	/// Loads the timer bar's textures and skin when Unity adds the component.
 	/// </summary>
-	public GameTimer() {
+	void Awake() {
 		texture_gameplay_timebar_clock = (Texture2D)Resources.Load("GamePlay/timebar_clock");
 		texture_gameplay_timebar = (Texture2D)Resources.Load("GamePlay/timebar");
 		texture_gameplay_timerbar_back = (Texture2D)Resources.Load("GamePlay/timebar_back");

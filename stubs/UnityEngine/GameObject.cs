@@ -28,11 +28,20 @@ namespace UnityEngine {
 			SendMessage(value ? "OnEnable" : "OnDisable");
 		}
 
+		// Like the engine, forbids loading in the component's constructor and calls its Awake once it is added.
 		public Component AddComponent(Type componentType) {
-			Component component = (Component)Activator.CreateInstance(componentType);
+			Resources.constructing = true;
+			Component component;
+			try {
+				component = (Component)Activator.CreateInstance(componentType);
+			} finally {
+				Resources.constructing = false;
+			}
 			component.gameObject = this;
 			component.name = name;
 			components.Add(component);
+			MethodInfo awake = componentType.GetMethod("Awake", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (awake != null) awake.Invoke(component, null);
 			return component;
 		}
 

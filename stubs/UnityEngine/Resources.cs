@@ -6,7 +6,10 @@ using System.IO;
 
 namespace UnityEngine {
 	public static class Resources {
+		internal static bool constructing;
+
 		public static Object Load(string path) {
+			if (constructing) throw new InvalidOperationException("Resources.Load can't run in a component's constructor: load in Awake or Start");
 			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
 			Object asset = null;
 			if (File.Exists(file + ".png")) {
