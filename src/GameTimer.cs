@@ -102,6 +102,7 @@ public class GameTimer : MonoBehaviour {
 	
 	public void Pause() 
 	{
+		if(!isPaused)
 		start_paused_seconds =Time.timeSinceLevelLoad;
 		isPaused = true;
 	}

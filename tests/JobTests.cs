@@ -144,6 +144,14 @@ public class JobTests {
 		Assert.False(Scenes.Find("pausedalog").activeSelf);
 		Scenes.Do("wait 1");
 		Assert.Equal("3/500", Counter());
+
+		// The back key while the pause menu is open keeps the pause's start.
+		Scenes.Do("escape");
+		Scenes.Do("wait 5");
+		Scenes.Do("escape");
+		Tap("resume");
+		Scenes.Do("wait 1");
+		Assert.Equal("4/500", Counter());
 	}
 
 	[Fact]
