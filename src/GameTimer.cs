@@ -23,7 +23,7 @@ public class GameTimer : MonoBehaviour {
 	public Texture2D texture_gameplay_timerbar_back;
 	private Rect timebar_rect;
 	public GUISkin TimerShow;
-	public bool isComplete=true;
+	public bool isCounterShown=true;
 	/// <summary>
 	/// Loads the timer bar's textures and skin when Unity adds the component.
 	/// </summary>
@@ -50,10 +50,10 @@ public class GameTimer : MonoBehaviour {
 		GUI.depth=2;
 		GUI.skin=TimerShow;
 		TimerShow.label.fontSize=(int)Utils.getX(21);
-		// seconds is only updated by Toggle and GetElapsedTime, so this shows the value from the
+		// seconds is only updated by IsTimeUp and GetElapsedTime, so this shows the value from the
 		// last call.
 		UniversalTime=(int)seconds;
-		if(isComplete)
+		if(isCounterShown)
 		{
 		
 		if(PlayerPrefs.GetInt("Mode")==1)
@@ -76,9 +76,9 @@ public class GameTimer : MonoBehaviour {
 		}
 		
 		// The first time the limit is reached, this reports a failed round (val 2).
-		// isComplete=false hides the counter from then on.
-		if(Toggle()&& !GamePlayScript.isGameOver){
-			isComplete=false;
+		// isCounterShown=false hides the counter from then on.
+		if(IsTimeUp()&& !GamePlayScript.isGameOver){
+			isCounterShown=false;
 			GameObject.FindGameObjectWithTag ("GamePlay").SendMessage ("SetGameOverWithCrash", 2);
 		}
 	}
@@ -145,7 +145,7 @@ public class GameTimer : MonoBehaviour {
 		{ return (int)seconds;}
 	}
 	
-	public bool Toggle() {
+	public bool IsTimeUp() {
 		if(!isPaused)
 		{
 		seconds = Time.timeSinceLevelLoad-start-paused_seconds;
