@@ -174,7 +174,7 @@ public class GamePlayScript : MonoBehaviour {
 			Help_screen.SetActive(true);
 			font=false;
 			// Hides the 0/500 counter in GameTimer while the help overlay covers the screen.
-			GameTimer.FlagForTime=true;
+			GameTimer.HideCounter=true;
 		}
 		this.gameObject.AddComponent(typeof(AudioSource));
 		
@@ -494,7 +494,7 @@ public class GamePlayScript : MonoBehaviour {
 				PlayerPrefs.SetInt("help",PlayerPrefs.GetInt("help")+1);
 	       	 	if(MapCamera)
 				MapCamera.SetActive(true);
-				GameTimer.FlagForTime=false;
+				GameTimer.HideCounter=false;
 				font=true;
 			}
 			if(hit.collider.gameObject==Ok && Application.loadedLevel==4)

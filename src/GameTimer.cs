@@ -12,7 +12,7 @@ public class GameTimer : MonoBehaviour {
 	bool isStarted = false;
 	
 	double start_paused_seconds,paused_seconds;
-	public static  bool FlagForTime=false;
+	public static  bool HideCounter=false;
 	
 	public bool isPaused=false;
 	// TIME BAR VARIABLES
@@ -67,7 +67,7 @@ public class GameTimer : MonoBehaviour {
 		}
 			if(PlayerPrefs.GetInt("MaxEarning")==0)
 			{
-				if(!GameTimer.FlagForTime)
+				if(!GameTimer.HideCounter)
 		        {
 			         GUI.Label(new Rect(Utils.getX(80),Utils.getY(202),Utils.getX(100),Utils.getY(60)),""+(int)seconds+"/500");
 		        }

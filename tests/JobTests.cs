@@ -11,7 +11,7 @@ public class JobTests {
 		PlayerPrefs.values.Clear();
 		Input.axes.Clear();
 		Time.timeScale = 1;
-		GameTimer.FlagForTime = false;
+		GameTimer.HideCounter = false;
 		Scenes.Begin(level, prefs);
 	}
 
