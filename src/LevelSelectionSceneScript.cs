@@ -14,10 +14,10 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 	public GameObject LevelLockedMessage;
 	public GameObject OkButton;
 	int unlocklevel;
-	int t;
+	int requiredLevels;
 	// Use this for initialization
 	void Start () {
-		t=0;
+		requiredLevels=0;
 		if(PlayerPrefs.GetInt("levels")==0)
 		{
 			PlayerPrefs.SetInt("levels",0);
@@ -52,10 +52,10 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 						Application.LoadLevel (3);
 					}
 					if (Physics.Raycast (ray, out hit) && hit.collider.gameObject == tenpassenger) {
-						// t is the unlock count this mode needs: it opens when "levels" exceeds t.
-						t = 0;
+						// This mode opens when "levels" exceeds requiredLevels.
+						requiredLevels = 0;
 						
-						if (t < unlocklevel) {
+						if (requiredLevels < unlocklevel) {
 							Play_ButtonClickSound ();
 							PlayerPrefs.SetInt ("Mode", 0);
 							PlayerPrefs.SetInt ("MaxEarning", 2);
@@ -69,9 +69,9 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 					// These checks reuse the hit from the earlier raycasts, since the ray does not
 					// change within the frame.
 					if (hit.collider.gameObject == MaxEarnig) {
-						t = 1;
+						requiredLevels = 1;
 						
-						if (t < unlocklevel) {
+						if (requiredLevels < unlocklevel) {
 							Play_ButtonClickSound ();
 							PlayerPrefs.SetInt ("MaxEarning", 1);
 							loading.SetActive(true);
