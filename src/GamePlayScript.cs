@@ -146,8 +146,6 @@ public class GamePlayScript : MonoBehaviour {
 		CoinDelay_Array=new int[]{10,10,10,10,10,17,20,17,18,15,23,21,20,21,30,35,18,20,27,27};
 		// Level images are numbered from scene index 3, so scene 3 loads "Names/l0".
 		levelName=(Texture2D)Resources.Load("Names/l"+ (level-3));
-
-		string met=PlayerPrefs.GetString("selected_car");
 		
 		Screen.orientation=ScreenOrientation.LandscapeLeft;
 		
@@ -512,12 +510,12 @@ public class GamePlayScript : MonoBehaviour {
 	/// <summary>
 	/// Clones the inactive template and sets its limit in seconds.
 	/// </summary>
-	private GameTimer CreateGameTimer(int delay_) {
+	private GameTimer CreateGameTimer(int duration) {
 		GameObject game_timer_go;
 		GameTimer game_timer;
 		game_timer_go=(GameObject)Instantiate(prefab_game_timer,Vector3.zero,Quaternion.identity);
 		game_timer=(GameTimer)game_timer_go.GetComponent("GameTimer");
-        game_timer.SetTimeDuration(delay_);
+        game_timer.SetTimeDuration(duration);
 		return game_timer;
 	}
 
